@@ -185,6 +185,7 @@ namespace ImportToolkit
         {
             // Reset some stuff
             drpDetailedType.Enabled = true;
+            drpDetailedType.SelectedIndex = -1;
             pnlImportAs.Visible = true;
             pnlAutoPublish.Visible = false;
             pnlObjectOptions.Visible = false;

@@ -1,0 +1,194 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+
+using Xunit;
+
+namespace ImportToolkit.Tests
+{
+    /// <summary>
+    /// The CSV, XML and XLSX sources, read from a path or an http URL.
+    /// </summary>
+    public class DataSourceTests
+    {
+        private const string CSV = "Name,Name,,City\n\"Smith, John\",\"He said \"\"hi\"\"\",x,Paris\nAnn,B,y,Oslo\n";
+
+        private const string XML = "<?xml version=\"1.0\"?>\n<root>\n"
+            + "  <item id=\"1\"><name>Ann</name><note><![CDATA[<b>bold</b> & more]]></note></item>\n"
+            + "  <item id=\"2\"><name>Bob</name></item>\n"
+            + "  <item id=\"3\"><name>Cid</name></item>\n</root>\n";
+
+
+        private static SourceDataSettings Settings(string file)
+        {
+            return new SourceDataSettings { SourceFile = file, CSVSeparator = new[] { ',' } };
+        }
+
+
+        [Fact]
+        public void CSV_rows_get_unique_header_names_and_quoted_values()
+        {
+            var dt = new CSVDataSource(Settings(TestHelper.WriteFile(".csv", CSV))).GetSourceData("Data", 0, 10).Tables["Data"];
+
+            Assert.Equal(new[] { "Name", "Name1", "Column1", "City" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(new object[] { "Smith, John", "He said \"hi\"", "x", "Paris" }, dt.Rows[0].ItemArray);
+        }
+
+
+        [Fact]
+        public void CSV_start_row_and_column_and_paging()
+        {
+            var settings = Settings(TestHelper.WriteFile(".csv", "title\nid;Name;City\n1;Ann;Oslo\n2;Bob;Rome\n3;Cid;Kyiv\n"));
+            settings.CSVSeparator = new[] { ';' };
+            settings.StartRow = 2;
+            settings.StartColumn = 2;
+            var source = new CSVDataSource(settings);
+
+            var first = source.GetSourceData("Data", 1, 1).Tables[0];
+            Assert.Equal(new[] { "Name", "City" }, first.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new object[] { "Bob", "Rome" }, first.Rows.Cast<DataRow>().Single().ItemArray);
+
+            // The next page knows the header from the column names
+            var next = source.GetSourceData("Data", 2, 5).Tables[0];
+            Assert.Equal(new object[] { "Cid", "Kyiv" }, next.Rows.Cast<DataRow>().Single().ItemArray);
+        }
+
+
+        [Fact]
+        public void CSV_preview_shows_the_raw_rows()
+        {
+            var dt = CSVDataSource.GetPreview(new CSVDataSource(Settings(TestHelper.WriteFile(".csv", CSV))));
+
+            Assert.Equal(new[] { "A", "B", "C", "D" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(3, dt.Rows.Count);
+            Assert.Equal("City", dt.Rows[0]["D"]);
+        }
+
+
+        [Theory]
+        [InlineData("Name;City,Country;Code", ";")]
+        [InlineData("Name,City,Country", ",")]
+        public void CSV_separator_is_guessed_from_the_first_line(string firstLine, string separator)
+        {
+            Assert.Equal(separator, CSVDataSource.GetCSVSeparator(new CSVDataSource(Settings(TestHelper.WriteFile(".csv", firstLine + "\n1;2,3\n")))));
+        }
+
+
+        [Fact]
+        public void XML_records_with_attributes_elements_CDATA_and_paging()
+        {
+            var settings = Settings(TestHelper.WriteFile(".xml", XML));
+            settings.TableName = "item";
+            var source = new XMLDataSource(settings);
+
+            var dt = source.GetSourceData("Data", 0, 10).Tables[0];
+            Assert.Equal(3, dt.Rows.Count);
+            Assert.Equal("1", dt.Rows[0]["id"]);
+            Assert.Equal("Ann", dt.Rows[0]["name"]);
+            Assert.Equal("<b>bold</b> & more", dt.Rows[0]["note"]);
+
+            var page = source.GetSourceData("Data", 1, 1).Tables[0];
+            Assert.Equal("Bob", page.Rows.Cast<DataRow>().Single()["name"]);
+        }
+
+
+        [Fact]
+        public void XML_tables_and_preview()
+        {
+            Assert.Equal(new[] { "item" }, XMLDataSource.GetTables(new XMLDataSource(Settings(TestHelper.WriteFile(".xml", XML)))));
+
+            var longXml = "<root>" + string.Concat(Enumerable.Repeat("<item><name>Ann</name></item>", 5000)) + "</root>";
+            var preview = XMLDataSource.GetPreview(new XMLDataSource(Settings(TestHelper.WriteFile(".xml", longXml))));
+
+            Assert.StartsWith("<root>", preview);
+            Assert.Contains("\t<item>", preview);
+            Assert.EndsWith("...", preview);
+        }
+
+
+        [Fact]
+        public void XLSX_rows_under_the_header_with_start_column_and_paging()
+        {
+            var settings = Settings(TestHelper.WriteWorkbook());
+            settings.XLSXSheetName = "Data";
+            settings.StartRow = 2;
+            settings.StartColumn = 2;
+            var source = new XLSXDataSource(settings);
+
+            var first = source.GetSourceData("Data", 0, 1).Tables["Data"];
+            Assert.Equal(new[] { "Name", "City" }, first.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new object[] { "Ann", "Oslo" }, first.Rows.Cast<DataRow>().Single().ItemArray);
+
+            var next = source.GetSourceData("Data", 1, 1).Tables["Data"];
+            Assert.Equal(new object[] { "Bob", "42" }, next.Rows.Cast<DataRow>().Single().ItemArray);
+        }
+
+
+        [Fact]
+        public void XLSX_sheet_names_preview_and_offset()
+        {
+            var source = new XLSXDataSource(Settings(TestHelper.WriteWorkbook()));
+
+            Assert.Equal(new[] { "Data", "Other" }, XLSXDataSource.GetSheetNames(source));
+
+            var preview = XLSXDataSource.GetPreview(source, "Data");
+            Assert.Equal(new[] { "A", "B", "C" }, preview.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal("Name", preview.Rows[1]["B"]);
+            Assert.Equal(new[] { 2, 2 }, XLSXDataSource.GetOffset(preview));
+        }
+
+
+        [Fact]
+        public void Missing_file_reports_its_error_to_the_preview()
+        {
+            var import = new ImportToolkitHelper();
+            import.SourceSettings.SourceFile = Path.Combine(Path.GetTempPath(), "missing", "data.csv");
+            import.SourceSettings.CSVSeparator = new[] { ',' };
+            import.DataSource = new CSVDataSource(import.SourceSettings);
+
+            Assert.False(import.LoadPreview());
+            Assert.Contains("data.csv", import.SourceSettings.ErrorMessage);
+            Assert.Equal(import.SourceSettings.ErrorMessage, import.ErrorMessage);
+        }
+
+
+        [Fact]
+        public void File_source_reads_an_http_URL()
+        {
+            var port = FreePort();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    var body = Encoding.UTF8.GetBytes(CSV);
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+
+                var dt = new CSVDataSource(Settings("http://127.0.0.1:" + port + "/data.csv")).GetSourceData("Data", 0, 10).Tables[0];
+
+                Assert.Equal(2, dt.Rows.Count);
+                Assert.Equal("Oslo", dt.Rows[1]["City"]);
+            }
+        }
+
+
+        private static int FreePort()
+        {
+            var tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            var port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+            tcp.Stop();
+
+            return port;
+        }
+    }
+}

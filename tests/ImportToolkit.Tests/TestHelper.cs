@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+using Control = System.Windows.Forms.Control;
+
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+
+using Xunit;
+
+// Windows Forms and the Kentico stand-in's web project are shared by the tests
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ImportToolkit.Tests
+{
+    /// <summary>
+    /// Helpers of the tests: temporary files and the wizard's controls.
+    /// </summary>
+    internal static class TestHelper
+    {
+        /// <summary>
+        /// Folder of the sample web project (stubs/WebProject).
+        /// </summary>
+        public static string WebProjectPath
+        {
+            get
+            {
+                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(dir.FullName, "stubs")))
+                {
+                    dir = dir.Parent;
+                }
+
+                return Path.Combine(dir.FullName, "stubs", "WebProject");
+            }
+        }
+
+
+        /// <summary>
+        /// Writes the text to a new temporary file with the given extension and returns its path.
+        /// </summary>
+        public static string WriteFile(string extension, string text)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
+            File.WriteAllText(path, text);
+
+            return path;
+        }
+
+
+        /// <summary>
+        /// Writes a workbook with the sheet "Data" (row 1 empty; B2:C2 header Name, City; rows Ann, Oslo and Bob, 42)
+        /// and the sheet "Other", and returns its path.
+        /// </summary>
+        public static string WriteWorkbook()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                var workbookPart = doc.AddWorkbookPart();
+                workbookPart.Workbook = new Workbook(new Sheets());
+                var strings = workbookPart.AddNewPart<SharedStringTablePart>();
+                strings.SharedStringTable = new SharedStringTable();
+
+                Func<string, string, Cell> text = (reference, value) =>
+                {
+                    strings.SharedStringTable.AppendChild(new SharedStringItem(new Text(value)));
+                    return new Cell { CellReference = reference, DataType = CellValues.SharedString, CellValue = new CellValue((strings.SharedStringTable.Count() - 1).ToString()) };
+                };
+
+                AddSheet(workbookPart, "Data", "B2:C4",
+                    new Row { RowIndex = 1 },
+                    new Row(text("B2", "Name"), text("C2", "City")) { RowIndex = 2 },
+                    new Row(text("B3", "Ann"), text("C3", "Oslo")) { RowIndex = 3 },
+                    new Row(text("B4", "Bob"), new Cell { CellReference = "C4", CellValue = new CellValue("42") }) { RowIndex = 4 });
+                AddSheet(workbookPart, "Other", "A1", new Row(text("A1", "x")) { RowIndex = 1 });
+            }
+
+            return path;
+        }
+
+
+        private static void AddSheet(WorkbookPart workbookPart, string name, string dimension, params Row[] rows)
+        {
+            var sheetPart = workbookPart.AddNewPart<WorksheetPart>();
+            sheetPart.Worksheet = new Worksheet(new SheetDimension { Reference = dimension }, new SheetData(rows));
+            var sheets = workbookPart.Workbook.Sheets;
+            sheets.AppendChild(new Sheet { Id = workbookPart.GetIdOfPart(sheetPart), SheetId = (uint)sheets.Count() + 1, Name = name });
+        }
+
+
+        /// <summary>
+        /// Creates and shows the main form as Program does.
+        /// </summary>
+        public static FormMain StartWizard()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var form = new FormMain();
+            form.Show();
+
+            return form;
+        }
+
+
+        /// <summary>
+        /// Returns the control of the given name within the parent.
+        /// </summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+
+        /// <summary>
+        /// Clicks the Next button of the wizard.
+        /// </summary>
+        public static void Next(FormMain form)
+        {
+            Find<Button>(form, "btnNext").PerformClick();
+        }
+
+
+        /// <summary>
+        /// Selects the item of the given value in the combo of the given name.
+        /// </summary>
+        public static void Select(Control parent, string comboName, string value)
+        {
+            Assert.True(ToolkitFormHelper.SelectValue(Find<ComboBox>(parent, comboName), value), value);
+        }
+
+
+        /// <summary>
+        /// Returns the texts of the items of the combo of the given name.
+        /// </summary>
+        public static string[] Texts(Control parent, string comboName)
+        {
+            return Find<ComboBox>(parent, comboName).Items.Cast<ListItem>().Select(i => i.Text).ToArray();
+        }
+
+
+        /// <summary>
+        /// Processes the window messages until the condition holds (at most 20 seconds).
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            var end = DateTime.Now.AddSeconds(20);
+            while (!condition() && (DateTime.Now < end))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+    }
+}
