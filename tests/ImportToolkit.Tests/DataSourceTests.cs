@@ -114,7 +114,7 @@ namespace ImportToolkit.Tests
         [Fact]
         public void XLSX_rows_under_the_header_with_start_column_and_paging()
         {
-            var settings = Settings(TestHelper.WriteWorkbook());
+            var settings = Settings(TestHelper.WriteWorkbook(2, 2));
             settings.XLSXSheetName = "Data";
             settings.StartRow = 2;
             settings.StartColumn = 2;
@@ -132,7 +132,7 @@ namespace ImportToolkit.Tests
         [Fact]
         public void XLSX_sheet_names_preview_and_offset()
         {
-            var source = new XLSXDataSource(Settings(TestHelper.WriteWorkbook()));
+            var source = new XLSXDataSource(Settings(TestHelper.WriteWorkbook(2, 2)));
 
             Assert.Equal(new[] { "Data", "Other" }, XLSXDataSource.GetSheetNames(source));
 

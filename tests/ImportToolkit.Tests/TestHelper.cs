@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 using Control = System.Windows.Forms.Control;
 
+using CMS.ImportExport;
+
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 
@@ -52,10 +54,10 @@ namespace ImportToolkit.Tests
 
 
         /// <summary>
-        /// Writes a workbook with the sheet "Data" (row 1 empty; B2:C2 header Name, City; rows Ann, Oslo and Bob, 42)
-        /// and the sheet "Other", and returns its path.
+        /// Writes a workbook with the sheet "Data" (the header Name, City and the rows Ann, Oslo and Bob, 42 from the given
+        /// 1-based row and column on, row 1 kept as an empty row) and the sheet "Other", and returns its path.
         /// </summary>
-        public static string WriteWorkbook()
+        public static string WriteWorkbook(int firstRow, int firstColumn)
         {
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
             using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
@@ -65,18 +67,20 @@ namespace ImportToolkit.Tests
                 var strings = workbookPart.AddNewPart<SharedStringTablePart>();
                 strings.SharedStringTable = new SharedStringTable();
 
-                Func<string, string, Cell> text = (reference, value) =>
+                Func<int, int, string> reference = (row, column) => DataExportHelper.CreateColumnName(firstColumn + column) + (firstRow + row);
+                Func<int, int, string, Cell> text = (row, column, value) =>
                 {
                     strings.SharedStringTable.AppendChild(new SharedStringItem(new Text(value)));
-                    return new Cell { CellReference = reference, DataType = CellValues.SharedString, CellValue = new CellValue((strings.SharedStringTable.Count() - 1).ToString()) };
+                    return new Cell { CellReference = reference(row, column), DataType = CellValues.SharedString, CellValue = new CellValue((strings.SharedStringTable.Count() - 1).ToString()) };
                 };
 
-                AddSheet(workbookPart, "Data", "B2:C4",
-                    new Row { RowIndex = 1 },
-                    new Row(text("B2", "Name"), text("C2", "City")) { RowIndex = 2 },
-                    new Row(text("B3", "Ann"), text("C3", "Oslo")) { RowIndex = 3 },
-                    new Row(text("B4", "Bob"), new Cell { CellReference = "C4", CellValue = new CellValue("42") }) { RowIndex = 4 });
-                AddSheet(workbookPart, "Other", "A1", new Row(text("A1", "x")) { RowIndex = 1 });
+                var rows = new[] {
+                    new Row(text(0, 0, "Name"), text(0, 1, "City")) { RowIndex = (uint)firstRow },
+                    new Row(text(1, 0, "Ann"), text(1, 1, "Oslo")) { RowIndex = (uint)firstRow + 1 },
+                    new Row(text(2, 0, "Bob"), new Cell { CellReference = reference(2, 1), CellValue = new CellValue("42") }) { RowIndex = (uint)firstRow + 2 }
+                };
+                AddSheet(workbookPart, "Data", reference(0, 0) + ":" + reference(2, 1), (firstRow > 1) ? new[] { new Row { RowIndex = 1 } }.Concat(rows).ToArray() : rows);
+                AddSheet(workbookPart, "Other", "A1", new Row(new Cell { CellReference = "A1", CellValue = new CellValue("1") }) { RowIndex = 1 });
             }
 
             return path;
