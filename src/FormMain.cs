@@ -86,7 +86,7 @@ namespace ImportToolkit
             pnlContent.Controls.Add(step);
             lblTitle.Text = step.StepTitle;
 
-            btnBack.Enabled = (CurrentStepIndex > 0) && step.EnablePrevious;
+            btnBack.Enabled = step.EnablePrevious;
             btnNext.Enabled = step.EnableNext;
 
             if (loadStep)

@@ -24,6 +24,18 @@ namespace ImportToolkit
             }
         }
 
+
+        /// <summary>
+        /// Determines if can go to previous step.
+        /// </summary>
+        public override bool EnablePrevious
+        {
+            get
+            {
+                return false;
+            }
+        }
+
         #endregion
 
 
