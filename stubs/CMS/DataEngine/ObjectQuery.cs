@@ -66,18 +66,13 @@ namespace CMS.DataEngine
 
 
         /// <summary>
-        /// Limits the classes to the ones bound to the site (CMS_ClassSite); with includeGlobal also the ones bound to no site.
+        /// Limits the classes to the ones bound to the site (CMS_ClassSite). The toolkit does not include the global ones.
         /// </summary>
         public ObjectQuery OnSite(int siteId, bool includeGlobal)
         {
-            var bindings = CMSDatabase.GetTable("CMS_ClassSite").Rows.Cast<DataRow>().ToList();
-            var condition = "[ClassID] IN (" + string.Join(",", bindings.Where(b => siteId.Equals(b["SiteID"])).Select(b => b["ClassID"]).DefaultIfEmpty(0)) + ")";
-            if (includeGlobal)
-            {
-                condition += " OR NOT [ClassID] IN (" + string.Join(",", bindings.Select(b => b["ClassID"]).DefaultIfEmpty(0)) + ")";
-            }
+            var classIds = CMSDatabase.GetTable("CMS_ClassSite").Rows.Cast<DataRow>().Where(b => siteId.Equals(b["SiteID"])).Select(b => b["ClassID"]);
 
-            mWhere.Add("(" + condition + ")");
+            mWhere.Add("[ClassID] IN (" + string.Join(",", classIds.DefaultIfEmpty(0)) + ")");
             return this;
         }
 

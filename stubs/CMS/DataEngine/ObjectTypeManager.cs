@@ -14,22 +14,13 @@ namespace CMS.DataEngine
         /// Returns the information of the given object type, or null when the type is not registered.
         /// </summary>
         /// <param name="objectType">Object type</param>
-        /// <param name="exceptionIfNotFound">Throw an exception when the type is not registered</param>
+        /// <param name="exceptionIfNotFound">Throw an exception when the type is not registered (the toolkit never asks for it)</param>
         public static ObjectTypeInfo GetTypeInfo(string objectType, bool exceptionIfNotFound)
         {
             var row = CMSDatabase.GetTable("ObjectTypeInfo").Rows.Cast<DataRow>()
                 .FirstOrDefault(dr => string.Equals((string)dr["ObjectType"], objectType, StringComparison.OrdinalIgnoreCase));
 
-            if (row == null)
-            {
-                if (exceptionIfNotFound)
-                {
-                    throw new ArgumentException("Object type '" + objectType + "' not found.");
-                }
-                return null;
-            }
-
-            return new ObjectTypeInfo { HasMetaFiles = (bool)row["HasMetaFiles"] };
+            return (row == null) ? null : new ObjectTypeInfo { HasMetaFiles = (bool)row["HasMetaFiles"] };
         }
     }
 }
