@@ -29,6 +29,18 @@ namespace ImportToolkit
             }
         }
 
+
+        /// <summary>
+        /// Indicates whether the source is previewed in the grid of cells (CSV or XLSX).
+        /// </summary>
+        private bool IsGridSource
+        {
+            get
+            {
+                return (Import.DataSource is CSVDataSource) || (Import.DataSource is XLSXDataSource);
+            }
+        }
+
         #endregion
 
 
@@ -58,6 +70,16 @@ namespace ImportToolkit
             txtSetting.Visible = (Import.DataSource is CSVDataSource);
             drpSetting.Visible = !txtSetting.Visible;
             drpSetting.Items.Clear();
+            gridPreview.Visible = IsGridSource;
+            txtPreview.Visible = (Import.DataSource is XMLDataSource);
+            pnlSQL.Visible = (Import.DataSource is SQLDataSource);
+            lblPreview.Visible = !pnlSQL.Visible;
+            lblPreview.Text = IsGridSource ? "Preview of the source data (select the first cell of the header row):" : "Preview of the source data:";
+            ToolkitFormHelper.FillGrid(gridPreview, null);
+            txtPreview.Text = String.Empty;
+            txtWhere.Text = settings.Where;
+            txtOrderBy.Text = settings.OrderBy;
+            txtQuery.Text = settings.Query;
 
             try
             {
@@ -66,6 +88,7 @@ namespace ImportToolkit
                     lblSetting.Text = "CSV separator:";
                     mEmptyMessage = "Please enter the CSV separator.";
                     txtSetting.Text = CSVDataSource.GetCSVSeparator(Import.DataSource);
+                    LoadCSVPreview();
                 }
                 else if (Import.DataSource is XLSXDataSource)
                 {
@@ -84,6 +107,7 @@ namespace ImportToolkit
                     {
                         drpSetting.Items.Add(new ListItem(tableName, tableName));
                     }
+                    txtPreview.Text = XMLDataSource.GetPreview(Import.DataSource);
                 }
                 else
                 {
@@ -92,15 +116,15 @@ namespace ImportToolkit
                     AddTables(SQLDataSource.GetTables(settings.SourceConnection), "table");
                     AddTables(SQLDataSource.GetViews(settings.SourceConnection), "view");
                 }
+
+                if (drpSetting.Items.Count > 0)
+                {
+                    drpSetting.SelectedIndex = 0;
+                }
             }
             catch (Exception ex)
             {
                 settings.ErrorMessage = settings.ErrorMessage ?? ex.Message;
-            }
-
-            if (drpSetting.Items.Count > 0)
-            {
-                drpSetting.SelectedIndex = 0;
             }
 
             if (!String.IsNullOrEmpty(settings.ErrorMessage))
@@ -109,6 +133,16 @@ namespace ImportToolkit
             }
 
             return true;
+        }
+
+
+        /// <summary>
+        /// Fills the preview grid with the CSV file split by the separator in the box.
+        /// </summary>
+        private void LoadCSVPreview()
+        {
+            Import.SourceSettings.CSVSeparator = txtSetting.Text.ToCharArray();
+            ToolkitFormHelper.FillGrid(gridPreview, CSVDataSource.GetPreview(Import.DataSource));
         }
 
 
@@ -133,7 +167,8 @@ namespace ImportToolkit
         public override bool SaveSettings()
         {
             string value = (Import.DataSource is CSVDataSource) ? txtSetting.Text : (drpSetting.SelectedItem as ListItem)?.Value;
-            if (String.IsNullOrEmpty(value))
+            string query = (Import.DataSource is SQLDataSource) ? txtQuery.Text.Trim() : String.Empty;
+            if (String.IsNullOrEmpty(value) && String.IsNullOrEmpty(query))
             {
                 MessageBox.Show(mEmptyMessage, MainForm.Text);
                 return false;
@@ -143,6 +178,14 @@ namespace ImportToolkit
 
             // The column names are read again with the new settings
             settings.ColumnNames = null;
+
+            if (IsGridSource)
+            {
+                // The selected cell is the first cell of the header row
+                DataGridViewCell cell = gridPreview.CurrentCell;
+                settings.StartRow = (cell != null) ? cell.RowIndex + 1 : 1;
+                settings.StartColumn = (cell != null) ? cell.ColumnIndex + 1 : 1;
+            }
 
             if (Import.DataSource is CSVDataSource)
             {
@@ -158,12 +201,46 @@ namespace ImportToolkit
             }
             else
             {
-                string[] values = value.Split(new[] { ';' }, 2);
+                // The query is used instead of the table or view
+                string[] values = String.IsNullOrEmpty(query) ? value.Split(new[] { ';' }, 2) : new string[2];
                 settings.TableName = (values[0] == "table") ? values[1] : null;
                 settings.ViewName = (values[0] == "view") ? values[1] : null;
+                settings.Query = String.IsNullOrEmpty(query) ? null : query;
+                settings.Where = txtWhere.Text.Trim();
+                settings.OrderBy = txtOrderBy.Text.Trim();
             }
 
             return true;
+        }
+
+        #endregion
+
+
+        #region "Events"
+
+        private void txtSetting_TextChanged(object sender, EventArgs e)
+        {
+            if (Import.DataSource is CSVDataSource)
+            {
+                LoadCSVPreview();
+            }
+        }
+
+
+        private void drpSetting_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (Import.DataSource is XLSXDataSource)
+            {
+                DataTable preview = XLSXDataSource.GetPreview(Import.DataSource, ((ListItem)drpSetting.SelectedItem).Value);
+                ToolkitFormHelper.FillGrid(gridPreview, preview);
+
+                // Select the first non-empty cell as the first cell of the header row
+                int[] offset = XLSXDataSource.GetOffset(preview);
+                if (gridPreview.RowCount >= offset[0])
+                {
+                    gridPreview.CurrentCell = gridPreview[offset[1] - 1, offset[0] - 1];
+                }
+            }
         }
 
         #endregion

@@ -228,6 +228,12 @@ namespace ImportToolkit
 
                         if (preview)
                         {
+                            // Keep the sheet's row positions, a blank row for each row that the sheet omits
+                            while (dt.Rows.Count < row.RowIndex - 1)
+                            {
+                                dt.Rows.Add(dt.NewRow());
+                            }
+
                             ProcessPreviewRow(dt, sharedStringPart, row);
                         }
                         else if (loadHeader && (row.RowIndex == start))

@@ -121,25 +121,26 @@ namespace ImportToolkit.Tests
             var source = new XLSXDataSource(settings);
 
             var first = source.GetSourceData("Data", 0, 1).Tables["Data"];
-            Assert.Equal(new[] { "Name", "City" }, first.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(new object[] { "Ann", "Oslo" }, first.Rows.Cast<DataRow>().Single().ItemArray);
+            Assert.Equal(new[] { "Item", "Qty" }, first.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new object[] { "Pen", "10" }, first.Rows.Cast<DataRow>().Single().ItemArray);
 
             var next = source.GetSourceData("Data", 1, 1).Tables["Data"];
-            Assert.Equal(new object[] { "Bob", "42" }, next.Rows.Cast<DataRow>().Single().ItemArray);
+            Assert.Equal(new object[] { "Ink", "42" }, next.Rows.Cast<DataRow>().Single().ItemArray);
         }
 
 
         [Fact]
         public void XLSX_sheet_names_preview_and_offset()
         {
-            var source = new XLSXDataSource(Settings(TestHelper.WriteWorkbook(2, 2)));
+            // The table starts at B3, the sheet omits rows 1 and 2
+            var source = new XLSXDataSource(Settings(TestHelper.WriteWorkbook(3, 2)));
 
             Assert.Equal(new[] { "Data", "Other" }, XLSXDataSource.GetSheetNames(source));
 
             var preview = XLSXDataSource.GetPreview(source, "Data");
             Assert.Equal(new[] { "A", "B", "C" }, preview.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal("Name", preview.Rows[1]["B"]);
-            Assert.Equal(new[] { 2, 2 }, XLSXDataSource.GetOffset(preview));
+            Assert.Equal("Item", preview.Rows[2]["B"]);
+            Assert.Equal(new[] { 3, 2 }, XLSXDataSource.GetOffset(preview));
         }
 
 

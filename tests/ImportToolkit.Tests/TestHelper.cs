@@ -54,8 +54,8 @@ namespace ImportToolkit.Tests
 
 
         /// <summary>
-        /// Writes a workbook with the sheet "Data" (the header Name, City and the rows Ann, Oslo and Bob, 42 from the given
-        /// 1-based row and column on, row 1 kept as an empty row) and the sheet "Other", and returns its path.
+        /// Writes a workbook with the sheet "Data" (the header Item, Qty and the rows Pen, 10 and Ink, 42 from the given
+        /// 1-based row and column on, the rows above omitted) and the sheet "Other", and returns its path.
         /// </summary>
         public static string WriteWorkbook(int firstRow, int firstColumn)
         {
@@ -74,12 +74,10 @@ namespace ImportToolkit.Tests
                     return new Cell { CellReference = reference(row, column), DataType = CellValues.SharedString, CellValue = new CellValue((strings.SharedStringTable.Count() - 1).ToString()) };
                 };
 
-                var rows = new[] {
-                    new Row(text(0, 0, "Name"), text(0, 1, "City")) { RowIndex = (uint)firstRow },
-                    new Row(text(1, 0, "Ann"), text(1, 1, "Oslo")) { RowIndex = (uint)firstRow + 1 },
-                    new Row(text(2, 0, "Bob"), new Cell { CellReference = reference(2, 1), CellValue = new CellValue("42") }) { RowIndex = (uint)firstRow + 2 }
-                };
-                AddSheet(workbookPart, "Data", reference(0, 0) + ":" + reference(2, 1), (firstRow > 1) ? new[] { new Row { RowIndex = 1 } }.Concat(rows).ToArray() : rows);
+                AddSheet(workbookPart, "Data", reference(0, 0) + ":" + reference(2, 1),
+                    new Row(text(0, 0, "Item"), text(0, 1, "Qty")) { RowIndex = (uint)firstRow },
+                    new Row(text(1, 0, "Pen"), new Cell { CellReference = reference(1, 1), CellValue = new CellValue("10") }) { RowIndex = (uint)firstRow + 1 },
+                    new Row(text(2, 0, "Ink"), new Cell { CellReference = reference(2, 1), CellValue = new CellValue("42") }) { RowIndex = (uint)firstRow + 2 });
                 AddSheet(workbookPart, "Other", "A1", new Row(new Cell { CellReference = "A1", CellValue = new CellValue("1") }) { RowIndex = 1 });
             }
 

@@ -25,21 +25,32 @@ namespace ImportToolkit.Tests
 
 
         /// <summary>
-        /// Goes from Step 2 through Steps 3 and 4 with the source file to the loaded preview.
+        /// Goes from Step 2 through Step 3 with the source file to Step 4.
         /// </summary>
-        private static DataGridView OpenPreview(FormMain form, string sourceType, string file)
+        private static void OpenSourceSettings(FormMain form, string sourceType, string file)
         {
             TestHelper.Next(form);
             TestHelper.Select(form, "drpSourceType", sourceType);
             TestHelper.Find<TextBox>(form, "txtSource").Text = file;
             TestHelper.Next(form);
+            Assert.Equal(3, form.CurrentStepIndex);
+        }
+
+
+        /// <summary>
+        /// Goes from Step 4 to the loaded preview of Step 5 and checks its columns and rows.
+        /// </summary>
+        private static void AssertPreview(FormMain form, string[] columns, string[] firstColumn)
+        {
             TestHelper.Next(form);
             Assert.Equal(4, form.CurrentStepIndex);
 
             var grid = TestHelper.Find<DataGridView>(form, "gridPreview");
             TestHelper.WaitFor(() => grid.DataSource != null);
 
-            return grid;
+            Assert.Equal(columns, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Assert.Equal(firstColumn, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            Assert.True(TestHelper.Find<Button>(form, "btnNext").Enabled);
         }
 
 
@@ -146,23 +157,55 @@ namespace ImportToolkit.Tests
         }
 
 
-        [Theory]
-        [InlineData("csv")]
-        [InlineData("xml")]
-        [InlineData("xlsx")]
-        public void Preview_of_the_chosen_source_shows_its_rows(string sourceType)
+        [Fact]
+        public void CSV_header_cell_selected_under_a_title_line_gives_the_preview_its_names()
         {
-            var file = (sourceType == "csv") ? TestHelper.WriteFile(".csv", "Name;City\nAnn;Oslo\nBob;Rome\n")
-                : (sourceType == "xml") ? TestHelper.WriteFile(".xml", "<rows><row><Name>Ann</Name></row><row><Name>Bob</Name></row></rows>")
-                : TestHelper.WriteWorkbook(1, 1);
-
             using (var form = TestHelper.StartWizard())
             {
                 OpenObjectTypeStep(form);
-                var grid = OpenPreview(form, sourceType, file);
+                OpenSourceSettings(form, "csv", TestHelper.WriteFile(".csv", "Offices\nName;City\nAnn;Oslo\nBob;Rome\n"));
 
-                Assert.Equal(new[] { "Ann", "Bob" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value));
-                Assert.True(TestHelper.Find<Button>(form, "btnNext").Enabled);
+                // The title line suggests no separator, the grid is split again by the one entered
+                var grid = TestHelper.Find<DataGridView>(form, "gridPreview");
+                Assert.Equal(",", TestHelper.Find<TextBox>(form, "txtSetting").Text);
+                Assert.Single(grid.Columns);
+                TestHelper.Find<TextBox>(form, "txtSetting").Text = ";";
+                Assert.Equal(2, grid.Columns.Count);
+
+                grid.CurrentCell = grid[0, 1];
+                AssertPreview(form, new[] { "Name", "City" }, new[] { "Ann", "Bob" });
+            }
+        }
+
+
+        [Fact]
+        public void XLSX_table_at_B3_is_selected_in_step_4_and_read_from_there()
+        {
+            using (var form = TestHelper.StartWizard())
+            {
+                OpenObjectTypeStep(form);
+                OpenSourceSettings(form, "xlsx", TestHelper.WriteWorkbook(3, 2));
+
+                var cell = TestHelper.Find<DataGridView>(form, "gridPreview").CurrentCell;
+                Assert.Equal(new[] { 2, 1 }, new[] { cell.RowIndex, cell.ColumnIndex });
+
+                AssertPreview(form, new[] { "Item", "Qty" }, new[] { "Pen", "Ink" });
+            }
+        }
+
+
+        [Fact]
+        public void XML_text_preview_in_step_4_and_records_in_step_5()
+        {
+            using (var form = TestHelper.StartWizard())
+            {
+                OpenObjectTypeStep(form);
+                OpenSourceSettings(form, "xml", TestHelper.WriteFile(".xml", "<rows><row><Name>Ann</Name></row><row><Name>Bob</Name></row></rows>"));
+
+                Assert.Equal("row", TestHelper.Texts(form, "drpSetting").Single());
+                Assert.StartsWith("<rows>", TestHelper.Find<TextBox>(form, "txtPreview").Text);
+
+                AssertPreview(form, new[] { "Name" }, new[] { "Ann", "Bob" });
             }
         }
 
@@ -175,7 +218,8 @@ namespace ImportToolkit.Tests
             using (var form = TestHelper.StartWizard())
             {
                 OpenObjectTypeStep(form);
-                OpenPreview(form, "csv", TestHelper.WriteFile(".csv", "Name,City\nAnn,Oslo\n"));
+                OpenSourceSettings(form, "csv", TestHelper.WriteFile(".csv", "Name,City\nAnn,Oslo\n"));
+                AssertPreview(form, new[] { "Name", "City" }, new[] { "Ann" });
                 TestHelper.Next(form);
 
                 Assert.Equal(5, form.CurrentStepIndex);
@@ -195,7 +239,7 @@ namespace ImportToolkit.Tests
 
 
         [Fact]
-        public void Source_step_joins_a_SQL_Server_database_by_its_connection_string()
+        public void SQL_Server_source_is_joined_by_its_connection_string_and_a_query_replaces_the_table()
         {
             using (var form = TestHelper.StartWizard())
             {
@@ -207,6 +251,14 @@ namespace ImportToolkit.Tests
                 Assert.True(form.Steps[2].SaveSettings());
                 Assert.IsType<SQLDataSource>(form.Import.DataSource);
                 Assert.Equal("Source", form.Import.SourceSettings.SourceConnection.Database);
+
+                // No SQL Server runs here: Step 4 is saved without loading the tables and views
+                TestHelper.Find<TextBox>(form.Steps[3], "txtQuery").Text = "SELECT Name FROM Offices";
+                TestHelper.Find<TextBox>(form.Steps[3], "txtOrderBy").Text = "Name";
+                Assert.True(form.Steps[3].SaveSettings());
+                Assert.Equal("SELECT Name FROM Offices", form.Import.SourceSettings.Query);
+                Assert.Null(form.Import.SourceSettings.TableName);
+                Assert.Equal("Name", form.Import.SourceSettings.OrderBy);
             }
         }
     }
