@@ -395,9 +395,9 @@ namespace ImportToolkit
                         break;
 
                     case CellValues.InlineString:
-                        if (cell.CellValue != null)
+                        if (cell.InlineString != null)
                         {
-                            value = cell.CellValue.Text;
+                            value = cell.InlineString.InnerText;
                         }
                         break;
                 }

@@ -54,7 +54,7 @@ namespace ImportToolkit.Tests
 
 
         /// <summary>
-        /// Writes a workbook with the sheet "Data" (the header Item, Qty and the rows Pen, 10 and Ink, 42 from the given
+        /// Writes a workbook with the sheet "Data" (the header Item, Qty, an inline string, and the rows Pen, 10 and Ink, 42 from the given
         /// 1-based row and column on, the rows above omitted) and the sheet "Other", and returns its path.
         /// </summary>
         public static string WriteWorkbook(int firstRow, int firstColumn)
@@ -75,7 +75,7 @@ namespace ImportToolkit.Tests
                 };
 
                 AddSheet(workbookPart, "Data", reference(0, 0) + ":" + reference(2, 1),
-                    new Row(text(0, 0, "Item"), text(0, 1, "Qty")) { RowIndex = (uint)firstRow },
+                    new Row(text(0, 0, "Item"), new Cell { CellReference = reference(0, 1), DataType = CellValues.InlineString, InlineString = new InlineString(new Text("Qty")) }) { RowIndex = (uint)firstRow },
                     new Row(text(1, 0, "Pen"), new Cell { CellReference = reference(1, 1), CellValue = new CellValue("10") }) { RowIndex = (uint)firstRow + 1 },
                     new Row(text(2, 0, "Ink"), new Cell { CellReference = reference(2, 1), CellValue = new CellValue("42") }) { RowIndex = (uint)firstRow + 2 });
                 AddSheet(workbookPart, "Other", "A1", new Row(new Cell { CellReference = "A1", CellValue = new CellValue("1") }) { RowIndex = 1 });
