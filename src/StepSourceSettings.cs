@@ -112,7 +112,7 @@ namespace ImportToolkit
                 else
                 {
                     lblSetting.Text = "Table or view:";
-                    mEmptyMessage = "Please select the table or view.";
+                    mEmptyMessage = "Please select the table or view, or enter the query.";
                     AddTables(SQLDataSource.GetTables(settings.SourceConnection), "table");
                     AddTables(SQLDataSource.GetViews(settings.SourceConnection), "view");
                 }
