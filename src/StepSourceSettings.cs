@@ -73,7 +73,7 @@ namespace ImportToolkit
             gridPreview.Visible = IsGridSource;
             txtPreview.Visible = (Import.DataSource is XMLDataSource);
             pnlSQL.Visible = (Import.DataSource is SQLDataSource);
-            lblPreview.Visible = !pnlSQL.Visible;
+            lblPreview.Visible = !(Import.DataSource is SQLDataSource);
             lblPreview.Text = IsGridSource ? "Preview of the source data (select the first cell of the header row):" : "Preview of the source data:";
             ToolkitFormHelper.FillGrid(gridPreview, null);
             txtPreview.Text = String.Empty;
