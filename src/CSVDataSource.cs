@@ -56,8 +56,14 @@ namespace ImportToolkit
             string line;
             if (Settings.ColumnNames == null)
             {
+                if ((line = sr.ReadLine()) == null)
+                {
+                    sr.Close();
+                    return ds;
+                }
+
                 Settings.ColumnNames = new List<string>();
-                var columnNames = SplitCSVLine(sr.ReadLine(), Settings.CSVSeparator);
+                var columnNames = SplitCSVLine(line, Settings.CSVSeparator);
                 for (var i = Settings.StartColumn - 1; i < columnNames.Count; i++)
                 {
                     var colName = EnsureUniqueColumnName(dt, columnNames[i]);
@@ -151,6 +157,8 @@ namespace ImportToolkit
                     index++;
                 }
 
+                sr.Close();
+
                 return dt;
             }
 
@@ -172,6 +180,8 @@ namespace ImportToolkit
                 if (sr != null)
                 {
                     var firstLine = sr.ReadLine();
+                    sr.Close();
+
                     if (!string.IsNullOrEmpty(firstLine))
                     {
                         var match = Regex.Match(firstLine, "^(?:\".*\"|[^;]*|[^,]*)(?<separator>[;,])");

@@ -76,7 +76,7 @@ namespace ImportToolkit
             mapping.Clear();
             if (File.Exists(path))
             {
-                var rd = XmlReader.Create(new StreamReader(path));
+                var rd = XmlReader.Create(new StreamReader(path), new XmlReaderSettings { CloseInput = true });
                 while (rd.ReadToFollowing("old"))
                 {
                     var oldId = (int)rd.ReadElementContentAs(typeof(int), null);

@@ -65,7 +65,7 @@ namespace ImportToolkit
         public static string EnsureUniqueColumnName(DataTable dt, string val)
         {
             string colName;
-            colName = string.IsNullOrEmpty(val) ? "Column" : val;
+            colName = string.IsNullOrEmpty(val) ? "Column" : ValidationHelper.GetCodeName(val);
             if (dt.Columns.Contains(colName) || string.IsNullOrEmpty(val))
             {
                 var ind = 1;

@@ -870,7 +870,7 @@ namespace ImportToolkit
                         Import.BizFormName = values[1];
                     }
 
-                    if (string.IsNullOrEmpty(Import.BizFormName))
+                    if ((values.Length != 2) || string.IsNullOrEmpty(Import.BizFormName))
                     {
                         MessageBox.Show("There is no form, you cannot proceed.", MainForm.Text);
                         return false;

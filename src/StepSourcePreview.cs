@@ -78,6 +78,7 @@ namespace ImportToolkit
             }
             else
             {
+                gridPreview.DataBindingComplete -= gridPreview_DataBindingComplete;
                 gridPreview.DataBindingComplete += gridPreview_DataBindingComplete;
                 DataTable data = Import.SourcePreviewData.Tables["Preview"];
                 ToolkitFormHelper.FillGrid(gridPreview, data);

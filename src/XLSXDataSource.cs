@@ -124,7 +124,10 @@ namespace ImportToolkit
                     worksheetPart = wbPart.WorksheetParts.FirstOrDefault();
                 }
 
-                var area = worksheetPart.Worksheet.SheetDimension.Reference.Value;
+                // Without the dimension element, the cell of the last column gives the area
+                var area = worksheetPart.Worksheet.SheetDimension?.Reference.Value
+                    ?? worksheetPart.Worksheet.Descendants<Cell>().Select(c => c.CellReference.Value).OrderBy(r => DataExportHelper.GetColumnNumber(DataExportHelper.GetColumnName(r))).LastOrDefault()
+                    ?? "A1";
                 int maxCol = 0;
 
                 if ((area != "A1") && area.Contains(":"))
@@ -247,6 +250,8 @@ namespace ImportToolkit
                     }
                 }
             }
+
+            reader.Close();
 
             return dt;
         }

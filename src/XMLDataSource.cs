@@ -39,7 +39,11 @@ namespace ImportToolkit
             using (XmlReader xml = new XmlTextReader(GetStreamReader()) { XmlResolver = null })
             {
                 // Get first occurrence of the table name
-                xml.ReadToFollowing(Settings.TableName);
+                if (!xml.ReadToFollowing(Settings.TableName) || (maxRecords <= 0))
+                {
+                    // No records
+                    return ds;
+                }
 
                 // Ignore start records
                 for (int i = 0; i < startRecord; i++)
@@ -60,6 +64,9 @@ namespace ImportToolkit
                 {
                     DataRow dr = result.NewRow();
 
+                    // An empty element has its data only in the attributes
+                    bool emptyElement = xml.IsEmptyElement;
+
                     // First process attributes
                     if (xml.HasAttributes)
                     {
@@ -69,9 +76,12 @@ namespace ImportToolkit
                         }
                     }
 
-                    xml.Read();
+                    if (!emptyElement)
+                    {
+                        xml.Read();
+                    }
 
-                    while (!xml.EOF)
+                    while (!emptyElement && !xml.EOF)
                     {
                         if (xml.NodeType == XmlNodeType.Element)
                         {

@@ -37,6 +37,10 @@ namespace ImportToolkit.Tests
             Assert.Equal(new[] { "Name", "Name1", "Column1", "City" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(new object[] { "Smith, John", "He said \"hi\"", "x", "Paris" }, dt.Rows[0].ItemArray);
+
+            // Names that differ only by the characters a code name replaces stay unique
+            var codeNames = new CSVDataSource(Settings(TestHelper.WriteFile(".csv", "First_Name,First Name\nAnn,B\n"))).GetSourceData("Data", 0, 10).Tables["Data"];
+            Assert.Equal(new[] { "First_Name", "First_Name1" }, codeNames.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
         }
 
 
@@ -56,6 +60,11 @@ namespace ImportToolkit.Tests
             // The next page knows the header from the column names
             var next = source.GetSourceData("Data", 2, 5).Tables[0];
             Assert.Equal(new object[] { "Cid", "Kyiv" }, next.Rows.Cast<DataRow>().Single().ItemArray);
+
+            // A file that ends before the header row gives no data
+            settings = Settings(TestHelper.WriteFile(".csv", "title\n"));
+            settings.StartRow = 2;
+            Assert.Empty(new CSVDataSource(settings).GetSourceData("Data", 0, 10).Tables[0].Columns);
         }
 
 
@@ -94,6 +103,17 @@ namespace ImportToolkit.Tests
 
             var page = source.GetSourceData("Data", 1, 1).Tables[0];
             Assert.Equal("Bob", page.Rows.Cast<DataRow>().Single()["name"]);
+            Assert.Empty(source.GetSourceData("Data", 0, 0).Tables[0].Rows);
+
+            // Records as empty elements hold their data in the attributes
+            settings = Settings(TestHelper.WriteFile(".xml", "<root><item id=\"1\"/><item id=\"2\"/></root>"));
+            settings.TableName = "item";
+            var attributes = new XMLDataSource(settings).GetSourceData("Data", 0, 10).Tables[0];
+            Assert.Equal(new[] { "id" }, attributes.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new[] { "1", "2" }, attributes.Rows.Cast<DataRow>().Select(r => r["id"]));
+
+            settings.TableName = "missing";
+            Assert.Empty(new XMLDataSource(settings).GetSourceData("Data", 0, 10).Tables[0].Rows);
         }
 
 
@@ -141,6 +161,9 @@ namespace ImportToolkit.Tests
             Assert.Equal(new[] { "A", "B", "C" }, preview.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal("Item", preview.Rows[2]["B"]);
             Assert.Equal(new[] { 3, 2 }, XLSXDataSource.GetOffset(preview));
+
+            // The sheet "Other" has no dimension element, its cells give the columns
+            Assert.Equal(new[] { "A", "B", "C" }, XLSXDataSource.GetPreview(source, "Other").Columns.Cast<DataColumn>().Select(c => c.ColumnName));
         }
 
 

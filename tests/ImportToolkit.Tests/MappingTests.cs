@@ -39,6 +39,9 @@ namespace ImportToolkit.Tests
             Assert.Equal(50, mapping.FKMapping[5]);
             Assert.Equal(70, mapping.FKMapping[7]);
             Assert.Equal(0, mapping.FKMapping[9]);
+
+            // Loading leaves the file free to be saved again
+            mapping.FKMapping.SaveToFile(path);
         }
 
 

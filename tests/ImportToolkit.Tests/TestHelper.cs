@@ -55,7 +55,7 @@ namespace ImportToolkit.Tests
 
         /// <summary>
         /// Writes a workbook with the sheet "Data" (the header Item, Qty, an inline string, and the rows Pen, 10 and Ink, 42 from the given
-        /// 1-based row and column on, the rows above omitted) and the sheet "Other", and returns its path.
+        /// 1-based row and column on, the rows above omitted) and the sheet "Other" (cells at A1 and C2, no dimension element), and returns its path.
         /// </summary>
         public static string WriteWorkbook(int firstRow, int firstColumn)
         {
@@ -78,7 +78,8 @@ namespace ImportToolkit.Tests
                     new Row(text(0, 0, "Item"), new Cell { CellReference = reference(0, 1), DataType = CellValues.InlineString, InlineString = new InlineString(new Text("Qty")) }) { RowIndex = (uint)firstRow },
                     new Row(text(1, 0, "Pen"), new Cell { CellReference = reference(1, 1), CellValue = new CellValue("10") }) { RowIndex = (uint)firstRow + 1 },
                     new Row(text(2, 0, "Ink"), new Cell { CellReference = reference(2, 1), CellValue = new CellValue("42") }) { RowIndex = (uint)firstRow + 2 });
-                AddSheet(workbookPart, "Other", "A1", new Row(new Cell { CellReference = "A1", CellValue = new CellValue("1") }) { RowIndex = 1 });
+                AddSheet(workbookPart, "Other", null, new Row(new Cell { CellReference = "A1", CellValue = new CellValue("1") }) { RowIndex = 1 },
+                    new Row(new Cell { CellReference = "C2", CellValue = new CellValue("2") }) { RowIndex = 2 });
             }
 
             return path;
@@ -88,7 +89,12 @@ namespace ImportToolkit.Tests
         private static void AddSheet(WorkbookPart workbookPart, string name, string dimension, params Row[] rows)
         {
             var sheetPart = workbookPart.AddNewPart<WorksheetPart>();
-            sheetPart.Worksheet = new Worksheet(new SheetDimension { Reference = dimension }, new SheetData(rows));
+            sheetPart.Worksheet = new Worksheet(new SheetData(rows));
+            if (dimension != null)
+            {
+                sheetPart.Worksheet.InsertAt(new SheetDimension { Reference = dimension }, 0);
+            }
+
             var sheets = workbookPart.Workbook.Sheets;
             sheets.AppendChild(new Sheet { Id = workbookPart.GetIdOfPart(sheetPart), SheetId = (uint)sheets.Count() + 1, Name = name });
         }
@@ -140,6 +146,31 @@ namespace ImportToolkit.Tests
         public static string[] Texts(Control parent, string comboName)
         {
             return Find<ComboBox>(parent, comboName).Items.Cast<ListItem>().Select(i => i.Text).ToArray();
+        }
+
+
+        /// <summary>
+        /// Runs the action, checks that it shows a message box and closes it; returns the action's result.
+        /// </summary>
+        public static T CloseMessageBox<T>(Func<T> action)
+        {
+            var shown = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown = true;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                var result = action();
+
+                Assert.True(shown);
+                return result;
+            }
         }
 
 

@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,11 +14,11 @@ namespace ImportToolkit.Tests
     public class WizardTests
     {
         /// <summary>
-        /// Goes through Step 1 with the sample web project to Step 2.
+        /// Goes through Step 1 with the given or the sample web project to Step 2.
         /// </summary>
-        private static StepObjectType OpenObjectTypeStep(FormMain form)
+        private static StepObjectType OpenObjectTypeStep(FormMain form, string webProjectPath = null)
         {
-            TestHelper.Find<TextBox>(form, "txtWebProject").Text = TestHelper.WebProjectPath;
+            TestHelper.Find<TextBox>(form, "txtWebProject").Text = webProjectPath ?? TestHelper.WebProjectPath;
             TestHelper.Next(form);
             Assert.Equal(1, form.CurrentStepIndex);
 
@@ -130,14 +132,26 @@ namespace ImportToolkit.Tests
         [Fact]
         public void Object_type_step_reselects_the_saved_target_from_the_profile()
         {
+            // A copy of the sample web project whose Corporate Site has no forms
+            var project = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            var data = new DataSet();
+            data.ReadXml(Path.Combine(TestHelper.WebProjectPath, "App_Data", "CMS.xml"), XmlReadMode.ReadSchema);
+            data.Tables["CMS_Form"].Select("FormSiteID = 2").Single().Delete();
+            Directory.CreateDirectory(Path.Combine(project, "App_Data"));
+            data.WriteXml(Path.Combine(project, "App_Data", "CMS.xml"), XmlWriteMode.WriteSchema);
+
             using (var form = TestHelper.StartWizard())
             {
-                var step = OpenObjectTypeStep(form);
+                var step = OpenObjectTypeStep(form, project);
                 TestHelper.Select(step, "drpType", "bizformitems");
                 TestHelper.Select(step, "drpSites", "DancingGoat");
                 Assert.True(step.SaveSettings());
                 Assert.Equal("BizForm.ContactUs", form.Import.TargetClassName);
                 Assert.Equal("ContactUs", form.Import.BizFormName);
+
+                // The form chosen before doesn't let the placeholder of a site without forms pass
+                TestHelper.Select(step, "drpSites", "CorporateSite");
+                Assert.False(TestHelper.CloseMessageBox(() => step.SaveSettings()));
 
                 TestHelper.Select(step, "drpType", "documents");
                 step.LoadFromProfile = true;
