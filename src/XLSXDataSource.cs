@@ -126,7 +126,10 @@ namespace ImportToolkit
 
                 // Without the dimension element, the cell of the last column gives the area
                 var area = worksheetPart.Worksheet.SheetDimension?.Reference.Value
-                    ?? worksheetPart.Worksheet.Descendants<Cell>().Select(c => c.CellReference.Value).OrderBy(r => DataExportHelper.GetColumnNumber(DataExportHelper.GetColumnName(r))).LastOrDefault()
+                    ?? worksheetPart.Worksheet.Descendants<Cell>()
+                        .Select(c => c.CellReference.Value)
+                        .OrderBy(r => DataExportHelper.GetColumnNumber(DataExportHelper.GetColumnName(r)))
+                        .LastOrDefault()
                     ?? "A1";
                 int maxCol = 0;
 
