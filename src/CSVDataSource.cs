@@ -137,7 +137,7 @@ namespace ImportToolkit
                 var index = 0;
                 string line = "";
                 var sr = csvSource.GetStreamReader();
-                while (((line = sr.ReadLine()) != null) && (index < 100))
+                while (((line = sr.ReadLine()) != null) && (index < SourceDataSettings.PREVIEW_SIZE))
                 {
                     var columns = SplitCSVLine(line, csvSource.Settings.CSVSeparator);
                     

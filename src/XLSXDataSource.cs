@@ -89,7 +89,7 @@ namespace ImportToolkit
             var xlsxSource = BaseDataSource.GetSpecificDataSource<XLSXDataSource>(source);
             if (xlsxSource != null)
             {
-                return xlsxSource.LoadSheet(sheetName, true, 0, 100);
+                return xlsxSource.LoadSheet(sheetName, true, 0, SourceDataSettings.PREVIEW_SIZE);
             }
 
             // Not XLSX data source
