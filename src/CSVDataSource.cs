@@ -87,7 +87,6 @@ namespace ImportToolkit
 
             // Forward non-processed rows
             index = 0;
-            line = "";
             for (; index < startRecord; index++)
             {
                 if (sr.ReadLine() == null)
@@ -135,7 +134,7 @@ namespace ImportToolkit
             {
                 var dt = new DataTable();
                 var index = 0;
-                string line = "";
+                string line;
                 var sr = csvSource.GetStreamReader();
                 while (((line = sr.ReadLine()) != null) && (index < SourceDataSettings.PREVIEW_SIZE))
                 {

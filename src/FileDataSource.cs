@@ -36,7 +36,7 @@ namespace ImportToolkit
                 var path = Settings.SourceFile;
                 if (ValidationHelper.IsURL(path))
                 {
-                    var response = ((HttpWebRequest)WebRequest.Create(path)).GetResponse();
+                    var response = WebRequest.Create(path).GetResponse();
                     var stream = response.GetResponseStream();
                     if (stream != null)
                     {
@@ -64,8 +64,7 @@ namespace ImportToolkit
         /// <param name="val">Column name to use</param>
         public static string EnsureUniqueColumnName(DataTable dt, string val)
         {
-            string colName;
-            colName = string.IsNullOrEmpty(val) ? "Column" : ValidationHelper.GetCodeName(val);
+            var colName = string.IsNullOrEmpty(val) ? "Column" : ValidationHelper.GetCodeName(val);
             if (dt.Columns.Contains(colName) || string.IsNullOrEmpty(val))
             {
                 var ind = 1;

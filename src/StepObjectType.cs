@@ -407,8 +407,6 @@ namespace ImportToolkit
                     return;
                 }
 
-                int selectedIndex = 0;
-
                 var query = DocumentTypeHelper.GetDocumentTypeClasses().OnSite(site.SiteID, false).OrderBy("ClassDisplayName").Columns("ClassName", "ClassDisplayName");
 
                 if (chkImportAsProducts.Checked)
@@ -439,7 +437,7 @@ namespace ImportToolkit
                     if (drpDetailedType.SelectedIndex < 0)
                     {
                         // Select first item
-                        drpDetailedType.SelectedIndex = selectedIndex;
+                        drpDetailedType.SelectedIndex = 0;
                     }
                 }
                 else

@@ -293,8 +293,6 @@ namespace ImportToolkit
         /// </summary>
         private void ProcessHeader(DataTable dt, SharedStringTablePart sharedStringPart, Row row)
         {
-            int loadedCount = 0;
-
             foreach (Cell cell in row.Elements<Cell>())
             {
                 int index = DataExportHelper.GetColumnNumber(DataExportHelper.GetColumnName(cell.CellReference));
@@ -312,7 +310,6 @@ namespace ImportToolkit
 
                     dt.Columns[index - Settings.StartColumn].ColumnName = val;
                     Settings.ColumnNames[index - Settings.StartColumn] = val;
-                    loadedCount++;
                 }
             }
         }
