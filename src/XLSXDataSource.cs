@@ -179,20 +179,20 @@ namespace ImportToolkit
 
                 for (int i = Settings.StartColumn; i <= Math.Min(maxCol, COLUMN_LIMIT + Settings.StartColumn - 1); i++)
                 {
-                    string columName = EnsureUniqueColumnName(dt, null);
-                    dt.Columns.Add(columName);
-                    Settings.ColumnNames.Add(columName);
+                    string columnName = EnsureUniqueColumnName(dt, null);
+                    dt.Columns.Add(columnName);
+                    Settings.ColumnNames.Add(columnName);
                 }
 
                 loadHeader = true;
             }
             else
             {
-                foreach (var columName in Settings.ColumnNames)
+                foreach (var columnName in Settings.ColumnNames)
                 {
-                    if (!dt.Columns.Contains(columName))
+                    if (!dt.Columns.Contains(columnName))
                     {
-                        dt.Columns.Add(columName);
+                        dt.Columns.Add(columnName);
                     }
                 }
             }

@@ -59,7 +59,7 @@ namespace ImportToolkit
                 DataTable result = ds.Tables[0];
                 int processed = 0;
 
-                // Import data_row by row ...
+                // Import data row by row ...
                 do
                 {
                     DataRow dr = result.NewRow();
